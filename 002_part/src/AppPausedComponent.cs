@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// Raises events both when set and when cleared so listeners can react to pause and resume.
+/// </summary>
+[App, Unique, Event(EventTarget.Self), Event(EventTarget.Self, EventType.Removed)]
+public sealed class AppPausedComponent : IComponent
+{
+}

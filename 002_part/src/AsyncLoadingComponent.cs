@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// Events on add and remove let the loading view show and hide itself.
+/// </summary>
+[App, Unique, Event(EventTarget.Self), Event(EventTarget.Self, EventType.Removed)]
+public sealed class AsyncLoadingComponent : IComponent
+{
+}

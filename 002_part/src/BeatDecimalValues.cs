@@ -1,0 +1,22 @@
+public struct BeatDecimalValues
+{
+    const float DottedBeatModifier = 1.5f;
+    
+    /// <summary>
+    /// Indexed by the BeatValue enum cast to int, so entries must stay in enum order; dotted
+    /// entries divide by 1.5.
+    /// </summary>
+    public static readonly float[] Values = {
+        0f, // None
+        240f / 60f, // Whole
+        240f / 60f / DottedBeatModifier, // DottedHalfBeat
+        240f / 120f, // HalfBeat
+        240f / 120f / DottedBeatModifier, // DottedQuarterBeat
+        240f / 240f, // QuarterBeat
+        240f / 240f / DottedBeatModifier, // DottedEighthBeat
+        240f / 480f, // EighthBeat
+        240f / 480f / DottedBeatModifier, // DottedSixteenthBeat
+        240f / 960f, // SixteenthBeat
+        240f / 960f / DottedBeatModifier // DottedThirtySecondBeat
+    };
+}

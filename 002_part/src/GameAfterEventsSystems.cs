@@ -1,0 +1,9 @@
+using Entitas;
+
+public sealed class GameAfterEventsSystems : Feature
+{
+    public GameAfterEventsSystems(Contexts contexts)
+    {
+
+    }
+}

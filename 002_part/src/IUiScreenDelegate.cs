@@ -1,0 +1,7 @@
+public interface IUiScreenDelegate {
+  /// <summary>
+  /// Same two-step listener lifecycle as IUiPopupDelegate, but for screens.
+  /// </summary>
+  void AddListeners();
+  void RemoveListeners();
+}

@@ -1,0 +1,18 @@
+using Entitas;
+
+public sealed class InputContext : Context<InputEntity> {
+
+    public InputContext()
+        : base(
+            3,
+            0,
+            new ContextInfo(
+                "Input",
+                InputComponentsLookup.componentNames,
+                InputComponentsLookup.componentTypes
+            ),
+            entity => new SafeAERC(entity),
+            () => new InputEntity()
+        ) {
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// Events on set and clear let audio listeners mute and unmute.
+/// </summary>
+[Audio, Unique, Event(EventTarget.Self), Event(EventTarget.Self, EventType.Removed)]
+public sealed class MutedComponent : IComponent
+{
+}

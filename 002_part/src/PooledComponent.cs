@@ -1,0 +1,7 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// Marks views that come from an object pool.
+/// </summary>
+public sealed class PooledComponent : IComponent { }

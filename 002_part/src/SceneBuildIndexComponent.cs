@@ -1,0 +1,9 @@
+using Entitas;
+
+/// <summary>
+/// Build index used to look up the Scene once loading ends.
+/// </summary>
+[App]
+public sealed class SceneBuildIndexComponent : IComponent {
+    public new int Value;
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class UiBackgroundStyleContent
+{
+	public Sprite Sprite;
+	public Color Color;
+}

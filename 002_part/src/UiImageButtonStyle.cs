@@ -1,0 +1,7 @@
+/// <summary>
+/// Ui pairs with IThemeConfig.UiImageButton, and PlayButton with PlayButton.
+/// </summary>
+public enum UiImageButtonStyle {
+    Ui, 
+    PlayButton
+}
