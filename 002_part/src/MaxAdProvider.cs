@@ -1,4 +1,3 @@
-using Com.BelmeLor.ClickerShooter.Tracking;
 using DG.Tweening;
 using DesperateDevs.Logging;
 
