@@ -3,9 +3,9 @@ using Entitas.CodeGeneration.Attributes;
 using UnityEngine;
 
 /// <summary>
-/// Removed at cleanup, so each request plays only in the frame it is added.
+/// Its entity is destroyed at cleanup, so each request plays only in the frame it is added.
 /// </summary>
-[Audio, Cleanup(CleanupMode.RemoveComponent)]
+[Audio, Cleanup(CleanupMode.DestroyEntity)]
 public sealed class AudioComponent : IComponent
 {
     public AudioClip AudioClip;

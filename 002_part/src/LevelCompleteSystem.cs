@@ -79,7 +79,7 @@ public class LevelCompleteSystem : ReactiveSystem<GameStateEntity>
         // The last configured level index triggers the all-levels popup instead of the normal one.
         if (_contexts.game.currentLevel.Value >= _contexts.config.level.Geometrys.Length - 1)
         {
-            TrackingService.Instance.TrackAllLevelsCompleted(_contexts.config.levelConfig.value.Geometrys.Length);
+            TrackingService.Instance.TrackAllLevelsCompleted(_contexts.config.level.Geometrys.Length);
             
             DOVirtual.DelayedCall(3, () =>
             {

@@ -4,7 +4,7 @@ using Entitas.CodeGeneration.Attributes;
 /// <summary>
 /// Events on set and clear let audio listeners mute and unmute.
 /// </summary>
-[Audio, Unique, Event(EventTarget.Self), Event(EventTarget.Self, EventType.Removed)]
+[Audio, Unique, Event(EventTarget.Any), Event(EventTarget.Any, EventType.Removed)]
 public sealed class MutedComponent : IComponent
 {
 }

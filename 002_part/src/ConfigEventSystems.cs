@@ -1,0 +1,6 @@
+public sealed class ConfigEventSystems : Feature {
+
+    public ConfigEventSystems(Contexts contexts) {
+        Add(new AnyThemeConfigEventSystem(contexts));
+    }
+}
