@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Entitas;
 
 /// <summary>
-/// Turns the first non-Undecided consent into ContinueWithGdprConsent, which gates Firebase start.
+/// Turns the first decided consent into ContinueWithGdprConsent, which gates Firebase start.
 /// </summary>
 public sealed class ContinueWithGdprConsentSystem : ReactiveSystem<AppEntity>
 {
@@ -23,7 +23,7 @@ public sealed class ContinueWithGdprConsentSystem : ReactiveSystem<AppEntity>
         // Fires only once per run; later consent changes take effect through the restart screen
         // instead.
         return entity.hasGdpr && !_contexts.app.hasContinueWithGdprConsent &&
-               entity.gdpr.Value != GdprConsent.Undecided;
+               entity.gdpr.Value != GdprConsent.RequiresUserInput;
     }
 
     protected override void Execute(List<AppEntity> entities)

@@ -17,9 +17,9 @@ public class GdprOptOutPopup : ModalUiPopup, IUiPopupDelegate
     {
         base.Link(contexts, entity);
 
-        // Any state other than OptOut, including Undecided, shows as sharing enabled.
+        // Any state other than OptOut, RequiresUserInput included, shows as sharing enabled.
         _initialShareDataState = !(contexts.app.gdpr.Value == GdprConsent.OptOut);
-        ShareDataSwitch.SetIsToggled(_initialShareDataState);
+        ShareDataSwitch.SetIsToggled(_initialShareDataState, false);
     }
 
     public void AddListeners()

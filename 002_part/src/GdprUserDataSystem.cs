@@ -29,7 +29,7 @@ public sealed class GdprUserDataSystem : ReactiveSystem<AppEntity>, IInitializeS
     {
         // Requires UserAffectedByGdpr to be set before Initialize runs, otherwise affected players
         // are silently treated as opted in.
-        var defaultValue = _contexts.app.isUserAffectedByGdpr ? GdprConsent.Undecided : GdprConsent.OptIn;
+        var defaultValue = _contexts.app.isUserAffectedByGdpr ? GdprConsent.RequiresUserInput : GdprConsent.OptIn;
         // The enum is stored as an int, so reordering GdprConsent members would change the meaning
         // of saved values.
         int value = PlayerPrefs.GetInt(Key, (int)defaultValue);

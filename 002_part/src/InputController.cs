@@ -1,3 +1,4 @@
+using Entitas;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -91,7 +92,7 @@ public class InputController : MonoBehaviour, IBeginDragHandler, IDragHandler, I
             _contexts.game.RemoveTutorialStage();
         }
 
-        if (Physics.Raycast(Camera.main.ScreenPointToRay(eventData.position), out var hit, _layer))
+        if (Physics.Raycast(Camera.main.ScreenPointToRay(eventData.position), out var hit, Mathf.Infinity, _layer))
         {
             var geometryView = hit.collider.GetComponentInParent<GeometryView>();
             

@@ -15,6 +15,11 @@ public sealed class LevelFailedSystem : ReactiveSystem<GameEntity>
         _contexts = contexts;
     }
 
+    protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
+    {
+        return context.CreateCollector(GameMatcher.RemainingShots.Added(), GameMatcher.NextPiece.Removed(), GameMatcher.Hit.Removed());
+    }
+
     protected override bool Filter(GameEntity entity)
     {
         return true;

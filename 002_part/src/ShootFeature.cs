@@ -22,6 +22,12 @@ public partial class SpawnNextPieceSystem : ReactiveSystem<GameEntity>
         _contexts = contexts;
     }
 
+    protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
+    {
+        return context.CreateCollector(GameMatcher.NextPiece.Removed(), GameMatcher.Hit.Removed(),
+            GameMatcher.PendingGeometryAnimation.Removed(), GameMatcher.RemainingShots.Added());
+    }
+
     protected override bool Filter(GameEntity entity)
     {
         return true;

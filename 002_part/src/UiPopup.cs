@@ -1,5 +1,6 @@
 using System;
 using DG.Tweening;
+using Entitas.Unity;
 using UnityEngine;
 
 [RequireComponent(typeof(UiElement))]
@@ -56,7 +57,7 @@ public class UiPopup : MonoBehaviour, IUiElementDelegate
         transform.localScale = new Vector3(0.8f, 0.8f, 1f);
     }
     
-    public void Show(Action<UiPopup> onComplete)
+    public void Show(Action<UiPopup> onComplete = null)
     {
         // Any running transition is stopped first so two tweens never fight over alpha and scale.
         KillTweens();

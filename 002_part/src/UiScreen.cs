@@ -147,8 +147,8 @@ public class UiScreen : MonoBehaviour, IUiElementDelegate
 
     /// <summary>
     /// Builds a paused 1-second linear tween once and scrubs it with Goto, so x in 0..1 maps to
-    /// progress. For example, x = 0.5 sets anchors halfway. A screen in Hide state moves toward
-    /// off-screen right, and one in Suspend state moves toward on-screen.
+    /// progress. For example, x = 0.5 sets anchors halfway. A screen in Suspend state moves toward
+    /// on-screen, and one in any other state (the top screen) moves toward off-screen right.
     /// </summary>
     public void Drag(float x, ModalState state)
     {
@@ -157,7 +157,7 @@ public class UiScreen : MonoBehaviour, IUiElementDelegate
         {
             RemoveListeners();
             Delegate?.RemoveListeners();
-            if (state == ModalState.Hide)
+            if (state != ModalState.Suspend)
             {
                 _dragTween = DOTween.Sequence()
                                     .Append(rectTransform.DOAnchorMin(new Vector2(1, 0), 1, false).SetEase(Ease.Linear))
@@ -171,7 +171,6 @@ public class UiScreen : MonoBehaviour, IUiElementDelegate
             }
         }
 
-        // If the state is neither Hide nor Suspend, _dragTween stays null here.
         _dragTween.Goto(x, false);
     }
 

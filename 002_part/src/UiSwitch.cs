@@ -33,7 +33,7 @@ public class UiSwitch : MonoBehaviour, IPointerClickHandler, IPointerDownHandler
     /// Plays the sound and haptic only when animated, and notifies listeners on every call,
     /// including programmatic ones.
     /// </summary>
-    public void SetIsToggled(bool isToggled, bool animated)
+    public void SetIsToggled(bool isToggled, bool animated = true)
     {
         _isToggled = isToggled;
         // UpdateState reads this flag and then clears it, so it applies to this update only.

@@ -6,7 +6,7 @@ public static class ViewGameContextExtension
     /// Creates a non-modal view under the app canvas; the view itself is built later by the
     /// reactive view system, not here.
     /// </summary>
-    public static GameEntity CreateAppCanvasView(this GameContext context, string assetName, bool isPooled)
+    public static GameEntity CreateAppCanvasView(this GameContext context, string assetName, bool isPooled = false)
     {
         // Requires the app canvas entity to exist and already have its view, otherwise this
         // throws.
@@ -32,12 +32,12 @@ public static class ViewGameContextExtension
         return CreateCanvasView(context, assetName, context.gameCanvasEntity.view.Value, isPooled);
     }
     
-    public static GameEntity CreateGameScreen(this GameContext context, string assetName, bool isPooled)
+    public static GameEntity CreateGameScreen(this GameContext context, string assetName, bool isPooled = false)
     {
         return CreateModalCanvasView(context, assetName, context.gameCanvasEntity.view.Value, ModalCategory.Screen, isPooled);
     }
     
-    public static GameEntity CreateGamePopup(this GameContext context, string assetName, bool isPooled)
+    public static GameEntity CreateGamePopup(this GameContext context, string assetName, bool isPooled = false)
     {
         return CreateModalCanvasView(context, assetName, context.gameCanvasEntity.view.Value, ModalCategory.Popup, isPooled);
     }

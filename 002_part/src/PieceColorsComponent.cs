@@ -1,0 +1,3 @@
+using Entitas;
+
+public sealed class PieceColorsComponent : IComponent { }

@@ -1,0 +1,13 @@
+public enum UiLabelStyle {
+    Copy,
+    Title,
+    PopupCopy,
+    PopupTitle,
+    GdprCopy,
+    GdprTitle,
+    ButtonText,
+    AccentButtonText,
+    DeclineButtonText,
+    SubtleButtonText,
+    LightButtonText
+}
