@@ -6,6 +6,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 namespace Host {
     /// <summary>
@@ -59,9 +60,9 @@ namespace Host {
             controller.AppAudioSource = new GameObject("AppAudioSource").AddComponent<AudioSource>();
             controller.GameAudioSource = new GameObject("GameAudioSource").AddComponent<AudioSource>();
 
-            new GameObject("AppSceneRoot").AddComponent<AppSceneRoot>();
+            var root = new GameObject("AppSceneRoot").AddComponent<AppSceneRoot>();
 
-            FillAll();
+            FillAll(controller, camera, canvas, controller.AppAudioSource, controller.GameAudioSource, root);
         }
 
         static void BuildGameScene() {
@@ -85,21 +86,17 @@ namespace Host {
             var root = new GameObject("GameSceneRoot").AddComponent<GameSceneRoot>();
             root.StartsHidden = true;
 
-            FillAll();
+            FillAll(controller, playField, canvas, root);
         }
 
         /// <summary>
         /// What Unity's serializer gives a scene object: filled fields, and blank objects for the references
         /// the scene does not wire.
         /// </summary>
-        static void FillAll() {
-            foreach (var root in SceneRoots()) {
-                Engine.FillPlaceholders(root);
+        static void FillAll(params Object[] roots) {
+            foreach (var root in roots) {
+                Engine.FillPlaceholders(root is Component component ? component.gameObject : (GameObject)root);
             }
-        }
-
-        static IEnumerable<GameObject> SceneRoots() {
-            return UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects();
         }
 
         public static void Frames(int count) {

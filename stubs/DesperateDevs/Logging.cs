@@ -55,6 +55,15 @@ namespace DesperateDevs.Logging {
         static readonly List<LogDelegate> _appenders = new List<LogDelegate>();
         static readonly Logger _fablLogger = new Logger("fabl");
 
+        static fabl() {
+            // A new game process starts with no appenders.
+            UnityEngine.Engine.Resetting += () => {
+                lock (_lock) {
+                    _appenders.Clear();
+                }
+            };
+        }
+
         public static Logger GetLogger(string name) {
             lock (_lock) {
                 Logger logger;

@@ -17,6 +17,11 @@ namespace Facebook.Unity
 
         public static bool IsInitialized { get; private set; }
 
+        static FB()
+        {
+            UnityEngine.Engine.Resetting += () => IsInitialized = false;
+        }
+
         public static void Init(InitDelegate onInitComplete = null)
         {
             Console.WriteLine(Name + " Init");

@@ -17,6 +17,17 @@ namespace Firebase.Messaging
         static bool _tokenRegistrationOnInitEnabled = true;
         static bool _started;
 
+        static FirebaseMessaging()
+        {
+            UnityEngine.Engine.Resetting += () =>
+            {
+                _tokenReceived = null;
+                _messageReceived = null;
+                _tokenRegistrationOnInitEnabled = true;
+                _started = false;
+            };
+        }
+
         public static event EventHandler<TokenReceivedEventArgs> TokenReceived
         {
             add

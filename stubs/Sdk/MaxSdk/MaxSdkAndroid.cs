@@ -16,6 +16,15 @@ public class MaxSdkAndroid : MaxSdkBase
     static readonly HashSet<string> LoadedInterstitials = new HashSet<string>();
     static readonly HashSet<string> LoadedRewardedAds = new HashSet<string>();
 
+    static MaxSdkAndroid()
+    {
+        UnityEngine.Engine.Resetting += () =>
+        {
+            LoadedInterstitials.Clear();
+            LoadedRewardedAds.Clear();
+        };
+    }
+
     static void Print(string message)
     {
         Console.WriteLine(Name + " " + message);

@@ -6,6 +6,28 @@ using System;
 
 public static class MaxSdkCallbacks
 {
+    static MaxSdkCallbacks()
+    {
+        // A new game process starts with no subscribers.
+        UnityEngine.Engine.Resetting += () =>
+        {
+            OnSdkInitializedEvent = null;
+            OnInterstitialLoadedEvent = null;
+            OnInterstitialLoadFailedEvent = null;
+            OnInterstitialDisplayedEvent = null;
+            OnInterstitialAdFailedToDisplayEvent = null;
+            OnInterstitialClickedEvent = null;
+            OnInterstitialHiddenEvent = null;
+            OnRewardedAdLoadedEvent = null;
+            OnRewardedAdLoadFailedEvent = null;
+            OnRewardedAdDisplayedEvent = null;
+            OnRewardedAdFailedToDisplayEvent = null;
+            OnRewardedAdClickedEvent = null;
+            OnRewardedAdReceivedRewardEvent = null;
+            OnRewardedAdHiddenEvent = null;
+        };
+    }
+
     public static event Action<MaxSdkBase.SdkConfiguration> OnSdkInitializedEvent;
 
     public static event Action<string> OnInterstitialLoadedEvent;

@@ -6,6 +6,11 @@ public static class Tenjin
 {
     static readonly Dictionary<string, BaseTenjin> Instances = new Dictionary<string, BaseTenjin>();
 
+    static Tenjin()
+    {
+        UnityEngine.Engine.Resetting += Instances.Clear;
+    }
+
     /// <summary>One instance per API key, made on first ask.</summary>
     public static BaseTenjin getInstance(string apiKey)
     {

@@ -19,7 +19,10 @@ namespace UnityEngine {
             var builder = new StringBuilder();
             var roots = new List<GameObject>();
             foreach (var root in Engine.AllRootObjects()) {
-                roots.Add(root);
+                // The stand-ins' own hidden objects ("[DOTween]", "[MaxSdk]" ...) show nothing.
+                if (!root.name.StartsWith("[")) {
+                    roots.Add(root);
+                }
             }
             DescribeSiblings(builder, roots, 0);
             return builder.ToString().TrimEnd('\n');
