@@ -145,9 +145,11 @@ public class UiSwitch : MonoBehaviour, IPointerClickHandler, IPointerDownHandler
 
     void UpdateInnerColor(Color color)
     {
+        // A running colour tween is killed in both cases, so it cannot overwrite a snapped colour
+        // (a theme change right after a toggle).
+        _innerTween?.Kill();
         if (_isAnimated)
         {
-            _innerTween?.Kill();
             _innerTween = DOTween.To(() => Inner.Color, c => Inner.Color = c, color, ToggleDuration).Play();
         }
         else

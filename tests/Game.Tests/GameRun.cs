@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using Host;
 using UnityEngine;
 
@@ -15,6 +16,7 @@ namespace Game.Tests {
         readonly StringWriter _output = new StringWriter();
         readonly TextWriter _console;
         readonly CultureInfo _culture;
+        readonly CultureInfo _uiCulture;
 
         public string SavePath { get; }
 
@@ -22,8 +24,13 @@ namespace Game.Tests {
             SavePath = savePath ?? Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
             _culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = new CultureInfo(culture);
+            _uiCulture = CultureInfo.CurrentUICulture;
+            CultureInfo.CurrentUICulture = new CultureInfo(culture);
             _console = Console.Out;
             Console.SetOut(_output);
+            // A new process starts with the game's static asset cache empty; the last run's prefabs went with its engine.
+            ((System.Collections.IDictionary)typeof(Assets).GetField("_assetCaches", BindingFlags.NonPublic | BindingFlags.Static)
+                .GetValue(null)).Clear();
             GameScenes.Start(SavePath);
         }
 
@@ -80,6 +87,7 @@ namespace Game.Tests {
             Engine.Quit();
             Console.SetOut(_console);
             CultureInfo.CurrentCulture = _culture;
+            CultureInfo.CurrentUICulture = _uiCulture;
         }
     }
 }
