@@ -17,11 +17,13 @@ namespace Host {
     public static class GameScenes {
 
         public static string DefaultSavePath =>
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PaintShapeHost");
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "PaintShapeHost");
 
         public static void Start(string persistentDataPath) {
             DOTween.Clear(true);
             Engine.Reset(persistentDataPath);
+            // A start is a new process: the game's static asset cache must not keep the last run's objects.
+            ((System.Collections.IDictionary)typeof(Assets).GetField("_assetCaches", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             Contexts.sharedInstance = new Contexts();
             Engine.RegisterScene(0, "Boot", BuildBootScene);
             Engine.RegisterScene(1, "Game", BuildGameScene);
@@ -204,7 +206,7 @@ namespace Host {
         }
 
         public static void Option(string name) {
-            typeof(SROptions).GetMethod(name).Invoke(SROptions.Current, null);
+            (typeof(SROptions).GetMethod(name) ?? throw new ArgumentException($"no option '{name}'")).Invoke(SROptions.Current, null);
             Engine.Frame();
         }
     }

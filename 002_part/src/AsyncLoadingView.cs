@@ -21,6 +21,7 @@ public class AsyncLoadingView : UnityView, IUiElementDelegate, IAnyAsyncLoadingR
 	private Sequence _fadeInTween;
 	private UiElement _uiElement;
 	private AppEntity _listener;
+	private AppEntity _asyncLoadingEntity;
 
 	/// <summary>
 	/// Cached on first use; Link and theme callbacks may run before anything else touches it.
@@ -35,6 +36,7 @@ public class AsyncLoadingView : UnityView, IUiElementDelegate, IAnyAsyncLoadingR
 		// that it would keep calling into a destroyed view.
 		_listener = contexts.app.CreateEntity();
 		_listener.AddAnyAsyncLoadingRemovedListener(this);
+		_asyncLoadingEntity = _contexts.app.asyncLoadingEntity;
 
 		CloseButton.AddClickListener(OnCloseButton);
 		CloseButton.gameObject.SetActive(false);
@@ -64,9 +66,12 @@ public class AsyncLoadingView : UnityView, IUiElementDelegate, IAnyAsyncLoadingR
 
 	public void OnAnyAsyncLoadingRemoved(AppEntity entity)
 	{
-		// The overlay closes itself when the async-loading flag is removed anywhere, including
-		// from the close button.
-		_linkedEntity.isDestroyed = true;
+		// The overlay closes itself when the loading it was opened for ends, including from the
+		// close button; one that ends in the frame the next starts leaves the next one's overlay.
+		if (entity == _asyncLoadingEntity)
+		{
+			_linkedEntity.isDestroyed = true;
+		}
 	}
 
 	public override void OnDestroyed(GameEntity entity)

@@ -5,7 +5,8 @@ using System.Collections.Generic;
 namespace UnityEngine.Purchasing
 {
     /// <summary>
-    /// Every purchase answers not paid: OnPurchaseFailed(product, PaymentDeclined) on a later frame.
+    /// Every purchase answers not paid: OnPurchaseFailed(product, PaymentDeclined) once the player has had the
+    /// store's payment sheet open for PaymentSheetSeconds.
     /// Only a test may make the next purchase pay, by setting PayNextPurchase; then ProcessPurchase gets the
     /// product with a stand-in receipt instead (which CrossPlatformValidator still refuses).
     /// Restoring purchases calls back true on a later frame, with nothing to restore.
@@ -13,6 +14,8 @@ namespace UnityEngine.Purchasing
     public sealed class StandInStore : IStoreController, IExtensionProvider, IAppleExtensions
     {
         internal const string Name = "[Store]";
+        // How long the payment sheet stays open before the store answers, at 60 frames a second.
+        const int PaymentSheetSeconds = 10;
 
         /// <summary>For tests only: the next purchase is paid. Reset to false once used.</summary>
         public static bool PayNextPurchase;
@@ -32,7 +35,7 @@ namespace UnityEngine.Purchasing
             Console.WriteLine(Name + " InitiatePurchase " + product.definition.id);
             var pay = PayNextPurchase;
             PayNextPurchase = false;
-            SdkCallbackQueue.Later(Name, () =>
+            After(PaymentSheetSeconds * 60, () =>
             {
                 if (pay)
                 {
@@ -46,6 +49,11 @@ namespace UnityEngine.Purchasing
                     _listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
                 }
             });
+        }
+
+        static void After(int frames, Action action)
+        {
+            SdkCallbackQueue.Later(Name, frames <= 1 ? action : () => After(frames - 1, action));
         }
 
         public T GetExtension<T>()
