@@ -22,8 +22,6 @@ namespace Host {
         public static void Start(string persistentDataPath) {
             DOTween.Clear(true);
             Engine.Reset(persistentDataPath);
-            // A start is a new process: the game's static asset cache must not keep the last run's objects.
-            ((System.Collections.IDictionary)typeof(Assets).GetField("_assetCaches", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             Contexts.sharedInstance = new Contexts();
             Engine.RegisterScene(0, "Boot", BuildBootScene);
             Engine.RegisterScene(1, "Game", BuildGameScene);

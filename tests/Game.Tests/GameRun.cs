@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using Host;
 using UnityEngine;
 
@@ -28,9 +27,6 @@ namespace Game.Tests {
             CultureInfo.CurrentUICulture = new CultureInfo(culture);
             _console = Console.Out;
             Console.SetOut(_output);
-            // A new process starts with the game's static asset cache empty; the last run's prefabs went with its engine.
-            ((System.Collections.IDictionary)typeof(Assets).GetField("_assetCaches", BindingFlags.NonPublic | BindingFlags.Static)
-                .GetValue(null)).Clear();
             GameScenes.Start(SavePath);
         }
 

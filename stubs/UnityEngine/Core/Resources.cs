@@ -33,25 +33,12 @@ namespace UnityEngine {
             return asset;
         }
 
+        /// <summary>
+        /// Loads read the files again; assets already handed out stay usable, as assets do for the
+        /// whole life of a player process.
+        /// </summary>
         internal static void ClearCache() {
-            foreach (var asset in _cache.Values) {
-                if (asset is GameObject go) {
-                    MarkTree(go);
-                } else if (!ReferenceEquals(asset, null)) {
-                    asset._destroyed = true;
-                }
-            }
             _cache.Clear();
-        }
-
-        static void MarkTree(GameObject go) {
-            go._destroyed = true;
-            foreach (var c in go._components) {
-                c._destroyed = true;
-            }
-            foreach (var child in go._transform._children) {
-                MarkTree(child._gameObject);
-            }
         }
 
         static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
