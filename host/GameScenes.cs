@@ -44,6 +44,8 @@ namespace Host {
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();
             camera.transform.position = new Vector3(0, 0, -10);
+            // MainCameraView places the camera below the shape; the scene's camera looks up at it.
+            camera.transform.rotation = Quaternion.Euler(-30, 0, 0);
             controller.MainCamera = camera.AddComponent<MainCameraView>();
 
             var canvas = new GameObject("AppCanvas");
