@@ -23,8 +23,6 @@ namespace Host {
             DOTween.Clear(true);
             Engine.Reset(persistentDataPath);
             Contexts.sharedInstance = new Contexts();
-            // A restart in the same process (the tests) starts with the game's asset cache empty, as a new process does.
-            ((System.Collections.IDictionary)typeof(Assets).GetField("_assetCaches", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             Engine.RegisterScene(0, "Boot", BuildBootScene);
             Engine.RegisterScene(1, "Game", BuildGameScene);
             Engine.LoadFirstScene();

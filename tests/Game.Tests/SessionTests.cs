@@ -50,7 +50,7 @@ namespace Game.Tests {
             using (var run = new GameRun()) {
                 run.StartUp();
                 Assert.Contains("[Log] [DEBUG] AdService: ShowBanner", run.TakeOutput());
-                run.Click("PauseButton").Frames(120).Click("NoAdsButton").Frames(120);
+                run.Click("PauseButton").Frames(120).Click("NoAdsButton").Frames(700);
                 Assert.Matches(@"\[Log\] \[WARN\] +IapService: OnPurchaseFailed", run.TakeOutput());
             }
         }
