@@ -180,9 +180,9 @@ namespace UnityEngine {
             _localRotation = _localRotation * Quaternion.Euler(eulers);
         }
 
-        /// <summary>The old two-argument form: rotates about a world axis through the object's own position.</summary>
+        /// <summary>The old two-argument form: rotates about a world axis through the object's own position, by an angle in radians.</summary>
         public void RotateAround(Vector3 axis, float angle) {
-            rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+            rotation = Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis) * rotation;
         }
 
         public void RotateAround(Vector3 point, Vector3 axis, float angle) {
