@@ -24,15 +24,21 @@ namespace Game.Tests {
         static List<(int color, int count)> Counts() =>
             Pieces().GroupBy(ColorOf).Select(g => (g.Key, g.Count())).OrderByDescending(g => g.Item2).ToList();
 
-        /// <summary>The screen point where a tap hits this piece, or null when the camera can't see it.</summary>
+        /// <summary>
+        /// The screen point where a tap hits this piece (at it, or a little toward the shape's middle for
+        /// pieces on an edge), or null when the camera can't see it.
+        /// </summary>
         static Vector2? SeenAt(GameObject piece) {
             var screen = Camera.main.WorldToScreenPoint(piece.transform.position);
-            var point = new Vector2(screen.x, screen.y);
-            if (!Physics.Raycast(Camera.main.ScreenPointToRay(point), out var hit, Mathf.Infinity, LayerMask.GetMask("Game"))) {
-                return null;
+            var middle = Camera.main.WorldToScreenPoint(piece.transform.parent.position);
+            foreach (var t in new[] { 0f, 0.05f }) {
+                var point = Vector2.Lerp(new Vector2(screen.x, screen.y), new Vector2(middle.x, middle.y), t);
+                if (Physics.Raycast(Camera.main.ScreenPointToRay(point), out var hit, Mathf.Infinity, LayerMask.GetMask("Game"))
+                    && hit.collider.GetComponentInParent<GeometryView>().GetPiecePositionFromRaycastHit(hit) == piece.transform.localPosition) {
+                    return point;
+                }
             }
-            var view = hit.collider.GetComponentInParent<GeometryView>();
-            return view != null && view.GetPiecePositionFromRaycastHit(hit) == piece.transform.localPosition ? point : (Vector2?)null;
+            return null;
         }
 
         /// <summary>A seen piece whose colour matches (or not) the given one.</summary>
@@ -58,11 +64,14 @@ namespace Game.Tests {
                     run.Frames(80).Click("ContinueButton").Frames(60);
                     continue;
                 }
+                for (var i = 0; i < 60 && !run.IsShown("ColorView"); i++) {
+                    run.Frames(10);
+                }
                 var color = Counts()[0].color;
                 run.Click("ColorView", color).Frames(20);
                 var target = SeenPiece(c => c != color);
                 if (target == null) {
-                    run.Drag(300, 120).Frames(5);
+                    run.Drag(step % 2 == 0 ? 300 : 0, 150).Frames(5);
                 } else {
                     Shoot(run, target);
                 }
@@ -71,7 +80,7 @@ namespace Game.Tests {
 
         /// <summary>Shoots pieces with their own colour until the shots run out.</summary>
         static void WasteShots(GameRun run) {
-            while (Contexts.sharedInstance.game.remainingShots.Value > 0) {
+            for (var i = 0; i < 10 && Contexts.sharedInstance.game.remainingShots.Value > 0; i++) {
                 var piece = SeenPiece(c => true);
                 run.Click("ColorView", ColorOf(piece)).Frames(20);
                 Shoot(run, piece);
