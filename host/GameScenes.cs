@@ -23,8 +23,6 @@ namespace Host {
             DOTween.Clear(true);
             Engine.Reset(persistentDataPath);
             Contexts.sharedInstance = new Contexts();
-            // A new process starts without the game's static asset cache, whose assets the reset destroyed.
-            ((System.Collections.IDictionary)typeof(Assets).GetField("_assetCaches", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             Engine.RegisterScene(0, "Boot", BuildBootScene);
             Engine.RegisterScene(1, "Game", BuildGameScene);
             Engine.LoadFirstScene();
