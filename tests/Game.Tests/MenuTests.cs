@@ -33,20 +33,9 @@ namespace Game.Tests {
             }
         }
 
-        /// <summary>Floods the patch in the middle with the commonest other colour until the level is complete.</summary>
         static void CompleteLevel(GameRun run) {
-            string last = null;
-            for (var i = 0; i < 30 && !run.IsShown("LevelCompletePopup"); i++) {
-                if (run.IsShown("LevelFailPopup")) {
-                    run.Click("ContinueButton").Frames(100);
-                }
-                var next = ShapeColours(run).Select(c => c.colour).FirstOrDefault(c => c != last);
-                if (next == null) {
-                    run.Frames(100);
-                    continue;
-                }
-                Shoot(run, last = next);
-            }
+            Play.PlayLevel(run);
+            run.Frames(200);
             Assert.True(run.IsShown("LevelCompletePopup"));
         }
 

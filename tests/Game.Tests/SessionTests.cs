@@ -61,8 +61,8 @@ namespace Game.Tests {
             using (var run = new GameRun(culture: "de-DE")) {
                 save = run.SavePath;
                 run.Frames(120).Click("OptInButton").StartUp();
-                CompleteLevel(run);
-                run.Click("ContinueButton").Frames(300);
+                Play.PlayLevel(run);
+                run.Frames(200).Click("ContinueButton").Frames(300);
                 Assert.Contains("LevelLabel  \"Level 2\"", run.Screen());
                 run.Option("ShowInterstitial");
                 run.Option("ShowInterstitial");
@@ -125,37 +125,5 @@ namespace Game.Tests {
             }
         }
 
-        /// <summary>
-        /// Plays the level as a player would: picks the colour most of the shape has and shoots at a piece of
-        /// another colour that is in sight (turning the shape when none is), until the level-complete popup shows.
-        /// </summary>
-        static void CompleteLevel(GameRun run) {
-            var theme = Contexts.sharedInstance.config.theme;
-            for (var shot = 0; shot < 40 && !run.IsShown("LevelCompletePopup"); shot++) {
-                if (Contexts.sharedInstance.game.isLevelComplete) {
-                    run.Frames(60);
-                    continue;
-                }
-                var geometry = GameScenes.FindActive("Geometry").First().GetComponent<GeometryView>();
-                var pieces = GameScenes.FindActive("GeometryPiece(Clone)").Select(p => {
-                    var block = new MaterialPropertyBlock();
-                    p.GetComponent<Renderer>().GetPropertyBlock(block);
-                    var c = block.GetColor("_Color");
-                    return (piece: p.transform, colour: Enumerable.Range(0, theme.PieceColors.Length).OrderBy(i =>
-                        Mathf.Abs(theme.PieceColors[i].r - c.r) + Mathf.Abs(theme.PieceColors[i].g - c.g) + Mathf.Abs(theme.PieceColors[i].b - c.b)).First());
-                }).ToList();
-                var most = pieces.GroupBy(p => p.colour).OrderByDescending(g => g.Count()).First().Key;
-                var inSight = pieces.Where(p => p.colour != most).Select(p => Camera.main.WorldToScreenPoint(p.piece.position))
-                    .Where(point => Physics.Raycast(Camera.main.ScreenPointToRay(point), out var hit) &&
-                        pieces.Where(p => (p.piece.localPosition - geometry.GetPiecePositionFromRaycastHit(hit)).sqrMagnitude < 1e-6f)
-                            .Select(p => p.colour).DefaultIfEmpty(most).First() != most)
-                    .ToList();
-                if (inSight.Count == 0) {
-                    run.Drag(Screen.dpi * 40, Screen.dpi * 15).Frames(30);
-                    continue;
-                }
-                run.Click("ColorView", most).Frames(10).Tap(inSight[0].x, inSight[0].y).Frames(200);
-            }
-        }
     }
 }
