@@ -94,7 +94,7 @@ namespace Game.Tests {
                 run.Option("ShowMediationDebugger").Option("PrintFirebaseMessagingToken");
                 var output = run.TakeOutput();
                 Assert.Contains("[MaxSdk] ShowMediationDebugger", output);
-                Assert.Contains("[Log] Firebase Messaging Token stand-in-messaging-token", output);
+                Assert.Matches(@"\[Log\] Firebase Messaging Token \w+", output);
                 run.Option("DisableAds").Option("OptOut").Frames(2);
             }
             using (var run = new GameRun(save)) {

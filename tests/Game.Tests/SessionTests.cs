@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading;
+using System.Text.RegularExpressions;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -39,9 +40,9 @@ namespace Game.Tests {
         [Fact]
         public void MessagingTokenIsStoredAndTheDebugOptionPrintsIt() {
             using (var run = new GameRun()) {
-                run.StartUp().TakeOutput();
+                var token = Regex.Match(run.StartUp().TakeOutput(), @"Messaging token issued (\w+)").Groups[1].Value;
                 run.Option("PrintFirebaseMessagingToken");
-                Assert.Contains("[Log] Firebase Messaging Token stand-in-messaging-token", run.TakeOutput());
+                Assert.Contains("[Log] Firebase Messaging Token " + token, run.TakeOutput());
             }
         }
 

@@ -10,7 +10,6 @@ namespace Firebase.Messaging
     public static class FirebaseMessaging
     {
         const string Name = "[Firebase]";
-        const string Token = "stand-in-messaging-token";
 
         static EventHandler<TokenReceivedEventArgs> _tokenReceived;
         static EventHandler<MessageReceivedEventArgs> _messageReceived;
@@ -71,8 +70,10 @@ namespace Firebase.Messaging
             {
                 if (_tokenRegistrationOnInitEnabled)
                 {
-                    Console.WriteLine(Name + " Messaging token issued " + Token);
-                    _tokenReceived?.Invoke(null, new TokenReceivedEventArgs(Token));
+                    // Each app instance gets its own registration token.
+                    var token = Guid.NewGuid().ToString("N");
+                    Console.WriteLine(Name + " Messaging token issued " + token);
+                    _tokenReceived?.Invoke(null, new TokenReceivedEventArgs(token));
                 }
             });
         }
