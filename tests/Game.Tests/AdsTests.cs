@@ -28,6 +28,16 @@ namespace Game.Tests {
         }
 
         [Fact]
+        public void APaidPurchaseWhoseReceiptIsRefusedLeavesAdsOn() {
+            using (var run = Paused(new GameRun())) {
+                UnityEngine.Purchasing.StandInStore.PayNextPurchase = true;
+                run.Click("NoAdsButton").Frames(PaymentSheetFrames);
+                Assert.False(Contexts.sharedInstance.app.areAdsDisabled);
+                Assert.True(run.IsShown("NoAdsButton"));
+            }
+        }
+
+        [Fact]
         public void BannerShowsInterstitialsWaitForSkipsRewardedReportsAndEachAdIsTrackedAndCounted() {
             string save;
             using (var run = new GameRun()) {
