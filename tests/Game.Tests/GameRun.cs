@@ -13,6 +13,7 @@ namespace Game.Tests {
     /// </summary>
     public sealed class GameRun : IDisposable {
         readonly StringWriter _output = new StringWriter();
+        readonly System.Text.StringBuilder _taken = new System.Text.StringBuilder();
         readonly TextWriter _console;
         readonly CultureInfo _culture;
         readonly CultureInfo _uiCulture;
@@ -33,6 +34,7 @@ namespace Game.Tests {
         /// <summary>What was printed since the last call.</summary>
         public string TakeOutput() {
             var text = _output.ToString();
+            _taken.Append(text);
             _output.GetStringBuilder().Clear();
             return text;
         }
@@ -84,6 +86,8 @@ namespace Game.Tests {
             Console.SetOut(_console);
             CultureInfo.CurrentCulture = _culture;
             CultureInfo.CurrentUICulture = _uiCulture;
+            // Whatever a test drives, the game must not throw.
+            Xunit.Assert.DoesNotContain("[Exception]", _taken + _output.ToString());
         }
     }
 }
