@@ -58,23 +58,19 @@ namespace Game.Tests {
             var contexts = new Contexts();
             var undo = new UndoSystem(contexts);
             undo.Initialize();
-            Action execute = undo.Execute;
-            Engine.FrameStarted += execute;
-            try {
-                Engine.PressKey(KeyCode.Escape);
-                Engine.Frame();
-                var called = new List<string>();
-                contexts.app.undoActions.Value.Add(() => called.Add("screen"));
-                contexts.app.undoActions.Value.Add(() => called.Add("popup"));
-                Engine.Frame();
-                Assert.Empty(called);
-                Engine.PressKey(KeyCode.Escape);
-                Engine.Frame();
-                Engine.Frame();
-                Assert.Equal(new[] { "popup" }, called);
-            } finally {
-                Engine.FrameStarted -= execute;
-            }
+            Engine.PressKey(KeyCode.Escape);
+            Engine.Frame();
+            undo.Execute();
+            var called = new List<string>();
+            contexts.app.undoActions.Value.Add(() => called.Add("screen"));
+            contexts.app.undoActions.Value.Add(() => called.Add("popup"));
+            Engine.Frame();
+            undo.Execute();
+            Assert.Empty(called);
+            Engine.PressKey(KeyCode.Escape);
+            Engine.Frame();
+            undo.Execute();
+            Assert.Equal(new[] { "popup" }, called);
         }
 
         const string Base = "Settings.Title=Settings\nSettings.SoundButton=Sound\nGameMenu.Level=Level ${level}\n"
