@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests {
@@ -86,6 +87,18 @@ namespace Game.Tests {
                 var output = run.TakeOutput();
                 Assert.Contains("[Application] OpenURL market://details?id=com.example." + game.Replace(" ", "").ToLowerInvariant(), output);
                 Assert.Contains("[Analytics] CustomEvent xpromo {xpromo=" + game + "}", output);
+            }
+        }
+
+        [Fact]
+        public void TheLevelCompletePanelPromotesTheOtherGameOnItsLevels() {
+            using (var run = new GameRun()) {
+                PlayerPrefs.SetInt("HighestLevel", 2);
+                run.StartUp();
+                Play.PlayLevel(run);
+                run.Frames(200).TakeOutput();
+                run.Click("Xpromo");
+                Assert.Contains("[Application] OpenURL market://details?id=com.example.", run.TakeOutput());
             }
         }
 
