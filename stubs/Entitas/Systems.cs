@@ -65,24 +65,7 @@ namespace Entitas {
             if (_collector.count == 0) {
                 return;
             }
-            foreach (var e in _collector.collectedEntities) {
-                if (Filter(e)) {
-                    e.Retain(this);
-                    _buffer.Add(e);
-                }
-            }
-            _collector.ClearCollectedEntities();
-            if (_buffer.Count == 0) {
-                return;
-            }
-            try {
-                Execute(_buffer);
-            } finally {
-                for (int i = 0; i < _buffer.Count; i++) {
-                    _buffer[i].Release(this);
-                }
-                _buffer.Clear();
-            }
+            ReactiveRun.Run(this, _collector.collectedEntities, Filter, _collector.ClearCollectedEntities, Execute, _buffer);
         }
 
         public override string ToString() {
@@ -143,31 +126,44 @@ namespace Entitas {
             if (_collectedEntities.Count == 0) {
                 return;
             }
-            foreach (var e in _collectedEntities) {
-                if (Filter(e)) {
-                    e.Retain(this);
-                    _buffer.Add(e);
+            ReactiveRun.Run(this, _collectedEntities, Filter, () => {
+                _collectedEntities.Clear();
+                foreach (var collector in _collectors) {
+                    collector.ClearCollectedEntities();
                 }
-            }
-            _collectedEntities.Clear();
-            foreach (var collector in _collectors) {
-                collector.ClearCollectedEntities();
-            }
-            if (_buffer.Count == 0) {
-                return;
-            }
-            try {
-                Execute(_buffer);
-            } finally {
-                for (int i = 0; i < _buffer.Count; i++) {
-                    _buffer[i].Release(this);
-                }
-                _buffer.Clear();
-            }
+            }, Execute, _buffer);
         }
 
         public override string ToString() {
             return "MultiReactiveSystem(" + GetType().Name + ")";
+        }
+    }
+
+    /// <summary>
+    /// What both reactive systems do with what they collected: keep (and retain) the entities that pass
+    /// the filter, clear the collection, then execute on them and release them.
+    /// </summary>
+    static class ReactiveRun {
+        public static void Run<TEntity>(object owner, IEnumerable<TEntity> collected, System.Func<TEntity, bool> filter,
+            System.Action clearCollected, System.Action<List<TEntity>> execute, List<TEntity> buffer) where TEntity : class, IEntity {
+            foreach (var e in collected) {
+                if (filter(e)) {
+                    e.Retain(owner);
+                    buffer.Add(e);
+                }
+            }
+            clearCollected();
+            if (buffer.Count == 0) {
+                return;
+            }
+            try {
+                execute(buffer);
+            } finally {
+                for (int i = 0; i < buffer.Count; i++) {
+                    buffer[i].Release(owner);
+                }
+                buffer.Clear();
+            }
         }
     }
 
