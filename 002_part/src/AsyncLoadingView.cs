@@ -83,6 +83,7 @@ public class AsyncLoadingView : UnityView, IUiElementDelegate, IAnyAsyncLoadingR
 		_closeButtonTween?.Kill();
 		_fadeInTween?.Kill();
 		_contexts.app.undoActions.Value.Remove(BlockUndo);
+		Destroy(BlurBackground.Image.Image.material);
 	}
 
 	public void OnEnabledChanged(bool isEnabled)

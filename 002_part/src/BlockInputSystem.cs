@@ -15,7 +15,7 @@ public class BlockInputSystem : ReactiveSystem<GameEntity>
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
     {
-        return context.CreateCollector(GameMatcher.PendingGeometryAnimation);
+        return context.CreateCollector(GameMatcher.PendingGeometryAnimation.AddedOrRemoved());
     }
 
     protected override bool Filter(GameEntity entity)
@@ -25,8 +25,7 @@ public class BlockInputSystem : ReactiveSystem<GameEntity>
 
     protected override void Execute(List<GameEntity> entities)
     {
-        // Sets the flag to the inverse of pending animation, so input counts as blocked when no
-        // animation is pending.
-        _contexts.game.isInputBlocked = !_contexts.game.isPendingGeometryAnimation;
+        // Input counts as blocked while a geometry animation is pending.
+        _contexts.game.isInputBlocked = _contexts.game.isPendingGeometryAnimation;
     }
 }

@@ -539,6 +539,7 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
         {
             _linkedEntity.isPendingColorAnimation = false;
         });
+        UpdateRemainingColors();
         UpdateProgress();
 
         if (_contexts.game.hasHit)
@@ -564,9 +565,10 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
         if (_recolorSequence != null && _recolorSequence.IsPlaying())
         {
             // OnComplete replaces any earlier callback, so the isPendingColorAnimation reset set
-            // in OnAnyHit no longer runs.
+            // in OnAnyHit is repeated here.
             _recolorSequence.OnComplete(() =>
             {
+                _linkedEntity.isPendingColorAnimation = false;
                 ChangeLayer(value);
             });
         }

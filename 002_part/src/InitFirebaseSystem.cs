@@ -41,7 +41,7 @@ public sealed class InitFirebaseSystem : ReactiveSystem<AppEntity>, IInitializeS
         // dispatcher.
         _ = Firebase.FirebaseApp.CheckAndFixDependenciesAsync().ContinueWith(task =>
         {
-            var dependencyStatus = task.Result;
+            var dependencyStatus = task.IsFaulted || task.IsCanceled ? Firebase.DependencyStatus.UnavailableOther : task.Result;
             if (dependencyStatus == Firebase.DependencyStatus.Available)
             {
                 _logger.Debug("Firebase initialized");

@@ -83,7 +83,7 @@ public class MainCameraView : MonoBehaviour, IAnyThemeConfigListener, IAnyGeomet
             // Example: corner x 3, z 4, Roundness 0.5 gives Lerp(5, 4, 0.5) = 4.5.
             var maxWidthNew = Mathf.Lerp(Mathf.Sqrt(meshMaxPos.x * meshMaxPos.x + meshMaxPos.z * meshMaxPos.z), Mathf.Abs(Mathf.Max(meshMaxPos.x, meshMaxPos.z)), meshData.MeshConfig.Roundness);
         
-            maxWidth = Mathf.Max(minWidth, maxWidthNew);
+            maxWidth = Mathf.Max(maxWidth, Mathf.Max(minWidth, maxWidthNew));
         }
 
         _bounds = new Bounds();

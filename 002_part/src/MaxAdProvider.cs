@@ -300,6 +300,7 @@ public class MaxAdProvider : IAdProvider, IAnyAppInitializedListener {
         // Called with false when the player closed the ad before earning the reward.
         _onRewardedVideo?.Invoke(_receivedReward);
         _onRewardedVideo = null;
+        _onRewardedVideoFailed = null;
     }
 
     void NotifyRewardedVideoFail() {

@@ -101,7 +101,7 @@ public class SettingsScreenView : ModalUiScreen,
 		{
 			RectTransform rectTransform = _animatedButtons[i].GetComponent<RectTransform>();
 			var prev = rectTransform.anchorMin;
-			var next = rectTransform.anchorMin;
+			var next = rectTransform.anchorMax;
 
 			// Buttons start off-screen right at anchor x 1.5 and slide to centre 0.5, keeping
 			// their y anchors.

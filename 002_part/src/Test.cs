@@ -46,8 +46,12 @@ public class Test : MonoBehaviour
     [ContextMenu("Convert")]
     private void Convert()
     {
-        // Both maps are cleared first so running Convert again from the context menu does not
-        // throw on duplicate keys.
+        // Views of an earlier run are destroyed and both maps cleared first, so running Convert
+        // again from the context menu does not duplicate views or throw on duplicate keys.
+        foreach (var oldView in _views.Values)
+        {
+            Destroy(oldView.gameObject);
+        }
         _views.Clear();
         _nodes.Clear();
         

@@ -11,6 +11,7 @@ public class TutorialView : MonoBehaviour, IAnyTutorialStageListener, IAnyTutori
     
     private Contexts _contexts;
     private GameEntity _gameListener;
+    private Tween _hideTween;
     
     private void Awake()
     {
@@ -30,6 +31,9 @@ public class TutorialView : MonoBehaviour, IAnyTutorialStageListener, IAnyTutori
 
     private void Show()
     {
+        // A hide still fading out is stopped, so it cannot deactivate the view shown again.
+        _hideTween?.Kill();
+        _hideTween = null;
         gameObject.SetActive(true);
         _group.alpha = 0;
         _group.DOFade(1, 0.3f);
@@ -38,13 +42,13 @@ public class TutorialView : MonoBehaviour, IAnyTutorialStageListener, IAnyTutori
     private void Hide()
     {
         // Deactivates only after the fade finishes.
-        _group.DOFade(0, 0.3f).OnComplete(() => gameObject.SetActive(false));
+        _hideTween = _group.DOFade(0, 0.3f).OnComplete(() => gameObject.SetActive(false));
     }
 
     public void OnAnyTutorialStage(GameEntity entity, int value)
     {
-        // Fades in only when hidden, so a stage change does not reset alpha.
-        if (!gameObject.activeInHierarchy)
+        // Fades in only when hidden or hiding, so a stage change does not reset alpha.
+        if (!gameObject.activeInHierarchy || _hideTween != null)
         {
             Show();
         }

@@ -37,6 +37,7 @@ public class UiPopupBackground : MonoBehaviour, IUiElementDelegate, IAnyModalSta
     void OnDestroy()
     {
         _listener.Destroy();
+        Destroy(Background.Image.Image.material);
     }
 
     void OnEnable()
@@ -87,15 +88,14 @@ public class UiPopupBackground : MonoBehaviour, IUiElementDelegate, IAnyModalSta
 
     void Show(GameEntity top)
     {
-        // While already showing, a newer popup on top does not move the backdrop, so it stays at
-        // the sibling index taken for the first popup.
+        // Placed directly below the top popup so it draws behind it, also when a newer popup comes
+        // on top, or the top one closes, while showing.
+        var topIndex = top.view.Value.gameObject.transform.GetSiblingIndex();
+        gameObject.transform.SetSiblingIndex(gameObject.transform.GetSiblingIndex() < topIndex ? topIndex - 1 : topIndex);
+
         if (!_isShowing)
         {
             _isShowing = true;
-
-            // Placed one sibling below the top popup so it draws directly behind it. If that popup
-            // is sibling 0, the index becomes -1.
-            gameObject.transform.SetSiblingIndex(top.view.Value.gameObject.transform.GetSiblingIndex() - 1);
 
             gameObject.SetActive(true);
 

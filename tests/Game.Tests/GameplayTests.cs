@@ -54,6 +54,7 @@ namespace Game.Tests {
                     Assert.Contains(Shots(--shots), run.Screen());
                     Assert.Contains("[Vibrator] vibrate 10 ms", run.TakeOutput());
                     Assert.Equal((float)Counts()[0].count / Pieces().Count, Contexts.sharedInstance.gameState.geometryProgress.Value);
+                    Assert.Equal(Counts().Select(c => c.color).OrderBy(c => c), Contexts.sharedInstance.gameState.remainingColors.Value.OrderBy(c => c));
                     Assert.Null(GameScenes.FindActive("Piece").Single().transform.parent);
                     Assert.Equal(color, ColorOf(GameScenes.FindActive("Piece").Single()));
                 }
@@ -67,7 +68,10 @@ namespace Game.Tests {
                 var color = Counts()[0].color;
                 run.Click("ColorView", color).Frames(20);
                 Shoot(run, SeenPiece(c => c != color), 40);
+                Assert.True(Contexts.sharedInstance.game.isInputBlocked);
                 run.Tap("Geometry").Frames(200);
+                Assert.False(Contexts.sharedInstance.game.isInputBlocked);
+                Assert.False(Contexts.sharedInstance.game.isPendingColorAnimation);
                 Assert.Contains(Shots(7), run.Screen());
                 Assert.True(Counts().Count >= 2);
                 Assert.InRange(GameScenes.FindActive("Geometry").Single().transform.localScale.x, 0.8f, 0.9f);
@@ -187,6 +191,9 @@ namespace Game.Tests {
                 Assert.Contains("\"Tap the shape to shoot\"", run.Screen());
                 run.Tap("Geometry").Frames(60);
                 Assert.False(run.IsShown("Tutorial"));
+                run.Click("RestartButton").Frames(200).Click("ColorView", 3).Frames(60).Drag(300, 0).Frames(5);
+                run.Click("RestartButton").Frames(200);
+                Assert.Contains("\"Pick a colour\"", run.Screen());
             }
         }
 

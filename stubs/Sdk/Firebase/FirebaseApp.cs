@@ -3,7 +3,8 @@ namespace Firebase
 {
     public enum DependencyStatus
     {
-        Available
+        Available,
+        UnavailableOther
     }
 
     public sealed class FirebaseApp
