@@ -564,11 +564,10 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
 
         if (_recolorSequence != null && _recolorSequence.IsPlaying())
         {
-            // OnComplete replaces any earlier callback, so the isPendingColorAnimation reset set
-            // in OnAnyHit is repeated here.
+            // OnComplete replaces any earlier callback, so ChangeLayer resets
+            // isPendingColorAnimation itself.
             _recolorSequence.OnComplete(() =>
             {
-                _linkedEntity.isPendingColorAnimation = false;
                 ChangeLayer(value);
             });
         }
@@ -580,6 +579,7 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
 
     private void ChangeLayer(int layer)
     {
+        _linkedEntity.isPendingColorAnimation = false;
         _contexts.game.isPendingGeometryAnimation = true;
         ApplyColor(_linkedEntity.geometry.Value, false);
         var seq = LayerFinishedAnimation();
