@@ -452,7 +452,7 @@ public class TrackingService
     public static TrackingService Instance;
     
     private readonly Contexts _contexts;
-    private readonly ITracker[] _tracker;
+    private readonly ITracker[] _trackers;
 
     /// <summary>
     /// Counts the show in app state before reporting, so the milestone checks and trackers see the
@@ -468,7 +468,7 @@ public class TrackingService
         // after.
         if (total == 10)
         {
-            foreach (var tracker in _tracker)
+            foreach (var tracker in _trackers)
             {
                 tracker.TrackInterstitials10();
             }
@@ -476,7 +476,7 @@ public class TrackingService
 
         if (total == 25)
         {
-            foreach (var tracker in _tracker)
+            foreach (var tracker in _trackers)
             {
                 tracker.TrackInterstitial25();
             }
@@ -484,7 +484,7 @@ public class TrackingService
 
         if (total == 100)
         {
-            foreach (var tracker in _tracker)
+            foreach (var tracker in _trackers)
             {
                 tracker.TrackInterstitials100();
             }
@@ -493,7 +493,7 @@ public class TrackingService
         // Read from the shared contexts, not _contexts, so the config theme must be set there.
         var theme = Contexts.sharedInstance.config.theme.Id;
         
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackInterstitialShow(trigger, total, theme);
         }
@@ -501,7 +501,7 @@ public class TrackingService
 
     public void TrackInterstitialClick(string trigger)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackInterstitialClick(trigger);
         }
@@ -509,7 +509,7 @@ public class TrackingService
 
     public void TrackInterstitialFail(string trigger)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackInterstitialFail(trigger);
         }
@@ -518,7 +518,7 @@ public class TrackingService
     public void TrackRewardedVideoShow(string trigger)
     {
         var theme = Contexts.sharedInstance.config.theme.Id;
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackRewardedVideoShow(trigger, theme);
         }
@@ -526,7 +526,7 @@ public class TrackingService
 
     public void TrackRewardedVideoComplete(string trigger)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackRewardedVideoComplete(trigger);
         }
@@ -534,7 +534,7 @@ public class TrackingService
 
     public void TrackRewardedVideoClick(string trigger)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackRewardedVideoClick(trigger);
         }
@@ -542,7 +542,7 @@ public class TrackingService
 
     public void TrackRewardedVideoFail(string trigger)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackRewardedVideoFail(trigger);
         }
@@ -550,7 +550,7 @@ public class TrackingService
 
     public void TrackRate()
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackRate();
         }
@@ -558,15 +558,15 @@ public class TrackingService
 
     public void TrackSessionStart()
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackSessionStart();
         }
     }
 
-    public void TracKSessionEnd(int duration)
+    public void TrackSessionEnd(int duration)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackSessionEnd(duration);
         }
@@ -575,15 +575,15 @@ public class TrackingService
     /// <summary>
     /// The params array is kept as given; an empty array makes every call a no-op.
     /// </summary>
-    public TrackingService(Contexts contexts, params ITracker[] tracker)
+    public TrackingService(Contexts contexts, params ITracker[] trackers)
     {
         _contexts = contexts;
-        _tracker = tracker;
+        _trackers = trackers;
     }
 
     public void SetGdprConsent(bool consent)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.SetGdprConsent(consent);
         }
@@ -591,7 +591,7 @@ public class TrackingService
 
     public void TrackXpromo(XpromoEntry entry)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackXpromo(entry);
         }
@@ -599,7 +599,7 @@ public class TrackingService
 
     public void TrackAllLevelsCompleted(int level)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackCompleteAllLevels(level);
         }
@@ -607,7 +607,7 @@ public class TrackingService
 
     public void TrackLevelComplete(int level)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackLevelComplete(level);
         }
@@ -615,7 +615,7 @@ public class TrackingService
 
     public void TrackContinueLevel(int level)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackContinue(level);
         }
@@ -623,7 +623,7 @@ public class TrackingService
 
     public void TrackRetryLevel(int level)
     {
-        foreach (var tracker in _tracker)
+        foreach (var tracker in _trackers)
         {
             tracker.TrackRetry(level);
         }

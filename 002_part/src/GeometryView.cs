@@ -309,7 +309,7 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
         var position = localPoint.GetClosestPoint(v1, v2, v3);
         // Exact Vector3 lookup; this throws if the closest point is not one of the stored piece
         // positions.
-        var startingPoint = _piecesByPosition[position];
+        var startingPiece = _piecesByPosition[position];
 
         var colorIndex = _contexts.game.selectedColorIndex.Value;
         var mpb = new MaterialPropertyBlock();
@@ -317,7 +317,7 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
         mpb.SetColor("_EmissionColor", PieceService.IndexToEmissionColor(colorIndex));
 
         var pieces = new HashSet<Piece>();
-        var roundGroups = GetNeighbourGroups(startingPoint, radius, pieces);
+        var roundGroups = GetNeighbourGroups(startingPiece, radius, pieces);
 
         foreach (var group in roundGroups)
         {
@@ -352,19 +352,19 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
         }
 
         // The emptied set is left in place; UpdateRemainingColors removes empty sets later.
-        if (_piecesByColor.TryGetValue(piece.Color, out var _set))
+        if (_piecesByColor.TryGetValue(piece.Color, out var colorSet))
         {
-            _set.Remove(piece);
+            colorSet.Remove(piece);
         }
 
         piece.Color = color;
 
-        if (!_piecesByColor.TryGetValue(piece.Color, out _set))
+        if (!_piecesByColor.TryGetValue(piece.Color, out colorSet))
         {
-            _piecesByColor.Add(piece.Color, _set = new HashSet<Piece>());
+            _piecesByColor.Add(piece.Color, colorSet = new HashSet<Piece>());
         }
 
-        _set.Add(piece);
+        colorSet.Add(piece);
     }
 
     private void UpdateRemainingColors()
@@ -507,8 +507,7 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
                     var to = item.Position + item.Normal * viewConfig.PieceAmplitude;
                     // LerpUnclamped allows ease curves that overshoot, moving pieces past the
                     // amplitude or back below the surface.
-                    var p = Vector3.LerpUnclamped(from, to, t);
-                    item.View.transform.localPosition = p;
+                    item.View.transform.localPosition = Vector3.LerpUnclamped(from, to, t);
                 }
             })
             .SetEase(viewConfig.PieceRecolorWaveAnimationCurve).OnComplete(() =>

@@ -12,7 +12,7 @@ public class InputController : MonoBehaviour, IBeginDragHandler, IDragHandler, I
 
     private Contexts _contexts;
     
-    private int _layer;
+    private int _layerMask;
     private IGroup<GameEntity> _geometyEntities;
     private bool _dragging;
     private Transform _inputTransform;
@@ -22,7 +22,7 @@ public class InputController : MonoBehaviour, IBeginDragHandler, IDragHandler, I
     private void Awake()
     {
         _contexts = Contexts.sharedInstance;
-        _layer = LayerMask.GetMask("Game");
+        _layerMask = LayerMask.GetMask("Game");
 
         _geometyEntities = _contexts.game.GetGroup(GameMatcher.AllOf(GameMatcher.Geometry, GameMatcher.Rotation));
 
@@ -92,7 +92,7 @@ public class InputController : MonoBehaviour, IBeginDragHandler, IDragHandler, I
             _contexts.game.RemoveTutorialStage();
         }
 
-        if (Physics.Raycast(Camera.main.ScreenPointToRay(eventData.position), out var hit, Mathf.Infinity, _layer))
+        if (Physics.Raycast(Camera.main.ScreenPointToRay(eventData.position), out var hit, Mathf.Infinity, _layerMask))
         {
             var geometryView = hit.collider.GetComponentInParent<GeometryView>();
             

@@ -76,14 +76,14 @@ public class MainCameraView : MonoBehaviour, IAnyThemeConfigListener, IAnyGeomet
             minY = Mathf.Min(minY, meshMinPos.y);
             // Roundness 0 uses the radial distance in x and z, 1 the absolute axis value; values
             // between blend.
-            var minWidth = Mathf.Lerp(Mathf.Sqrt(meshMinPos.x * meshMinPos.x + meshMinPos.z * meshMinPos.z), Mathf.Abs(Mathf.Min(meshMinPos.x, meshMinPos.z)), meshData.MeshConfig.Roundness);
+            var minCornerWidth = Mathf.Lerp(Mathf.Sqrt(meshMinPos.x * meshMinPos.x + meshMinPos.z * meshMinPos.z), Mathf.Abs(Mathf.Min(meshMinPos.x, meshMinPos.z)), meshData.MeshConfig.Roundness);
 
             var meshMaxPos = meshBounds.max;
             maxY = Mathf.Max(maxY, meshMaxPos.y);
             // Example: corner x 3, z 4, Roundness 0.5 gives Lerp(5, 4, 0.5) = 4.5.
-            var maxWidthNew = Mathf.Lerp(Mathf.Sqrt(meshMaxPos.x * meshMaxPos.x + meshMaxPos.z * meshMaxPos.z), Mathf.Abs(Mathf.Max(meshMaxPos.x, meshMaxPos.z)), meshData.MeshConfig.Roundness);
+            var maxCornerWidth = Mathf.Lerp(Mathf.Sqrt(meshMaxPos.x * meshMaxPos.x + meshMaxPos.z * meshMaxPos.z), Mathf.Abs(Mathf.Max(meshMaxPos.x, meshMaxPos.z)), meshData.MeshConfig.Roundness);
         
-            maxWidth = Mathf.Max(maxWidth, Mathf.Max(minWidth, maxWidthNew));
+            maxWidth = Mathf.Max(maxWidth, Mathf.Max(minCornerWidth, maxCornerWidth));
         }
 
         _bounds = new Bounds();

@@ -25,17 +25,17 @@ public class MainMenuView : ModalUiScreen, IUiScreenDelegate, IAnyStartRoundList
 
 	private void Awake()
 	{
-		RectTransform rectTransform1 = NoAdsButton.GetComponent<RectTransform>();
-		_initialNoAdsButtonPosition = rectTransform1.anchoredPosition;
+		RectTransform noAdsButtonRectTransform = NoAdsButton.GetComponent<RectTransform>();
+		_initialNoAdsButtonPosition = noAdsButtonRectTransform.anchoredPosition;
 
-		RectTransform rectTransform2 = GdprReminderButton.GetComponent<RectTransform>();
-		_initialGdprReminderButtonPosition = rectTransform2.anchoredPosition;
+		RectTransform gdprReminderButtonRectTransform = GdprReminderButton.GetComponent<RectTransform>();
+		_initialGdprReminderButtonPosition = gdprReminderButtonRectTransform.anchoredPosition;
 
-		RectTransform rectTransform3 = Xpromo.GetComponent<RectTransform>();
+		RectTransform xpromoRectTransform = Xpromo.GetComponent<RectTransform>();
 		// Start positions are captured once in Awake so every ShowAnimation returns to the layout
 		// positions, not to where a previous animation left them.
-		_initialXpromoPosition = rectTransform3.anchoredPosition;
-		_initialXpromoRotation = rectTransform3.localRotation.eulerAngles;
+		_initialXpromoPosition = xpromoRectTransform.anchoredPosition;
+		_initialXpromoRotation = xpromoRectTransform.localRotation.eulerAngles;
 	}
 
 	public override void Link(Contexts contexts, GameEntity entity)

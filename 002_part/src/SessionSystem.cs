@@ -27,7 +27,7 @@ public sealed class SessionSystem : ReactiveSystem<AppEntity> {
             // Truncated to whole seconds; both times come from UtcNow, so clock zone shifts do not
             // count.
             var timeSpent = (int)(TimeService.Instance.UtcNow - _contexts.app.sessionStart.Value).TotalSeconds;
-            TrackingService.Instance.TracKSessionEnd(timeSpent);
+            TrackingService.Instance.TrackSessionEnd(timeSpent);
         } else {
             _contexts.app.ReplaceSessionStart(TimeService.Instance.UtcNow);
             TrackingService.Instance.TrackSessionStart();

@@ -100,19 +100,19 @@ public class SettingsScreenView : ModalUiScreen,
 		for (int i = 0; i < _animatedButtons.Length; i++)
 		{
 			RectTransform rectTransform = _animatedButtons[i].GetComponent<RectTransform>();
-			var prev = rectTransform.anchorMin;
-			var next = rectTransform.anchorMax;
+			var anchorMin = rectTransform.anchorMin;
+			var anchorMax = rectTransform.anchorMax;
 
 			// Buttons start off-screen right at anchor x 1.5 and slide to centre 0.5, keeping
 			// their y anchors.
-			rectTransform.anchorMin = new Vector2(1.5f, prev.y);
-			rectTransform.anchorMax = new Vector2(1.5f, next.y);
+			rectTransform.anchorMin = new Vector2(1.5f, anchorMin.y);
+			rectTransform.anchorMax = new Vector2(1.5f, anchorMax.y);
 
 			// Each button starts 0.03 s after the previous one, added to the screen's own show
 			// tween so they play and stop with it.
 			UiScreen.ShowTween
-				.Insert(i * 0.03f, rectTransform.DOAnchorMin(new Vector2(0.5f, prev.y), 0.5f).SetEase(Ease.OutBack))
-				.Join(rectTransform.DOAnchorMax(new Vector2(0.5f, next.y), 0.5f).SetEase(Ease.OutBack));
+				.Insert(i * 0.03f, rectTransform.DOAnchorMin(new Vector2(0.5f, anchorMin.y), 0.5f).SetEase(Ease.OutBack))
+				.Join(rectTransform.DOAnchorMax(new Vector2(0.5f, anchorMax.y), 0.5f).SetEase(Ease.OutBack));
 		}
 	}
 

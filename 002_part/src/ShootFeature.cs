@@ -47,11 +47,11 @@ public partial class SpawnNextPieceSystem : ReactiveSystem<GameEntity>
             return;
         }
 
-        var g = _contexts.game.CreateEntity();
+        var piece = _contexts.game.CreateEntity();
         // Takes the selected colour, so selectedColorIndex must already exist.
-        g.AddColorIndex(_contexts.game.selectedColorIndex.Value);
-        g.isNextPiece = true;
-        g.AddAsset("Piece");
+        piece.AddColorIndex(_contexts.game.selectedColorIndex.Value);
+        piece.isNextPiece = true;
+        piece.AddAsset("Piece");
     }
 }
 

@@ -51,8 +51,8 @@ public class TimeService {
     /// <summary>
     /// Shows the two largest units, for example 90061 s as "1d 1h" and 3725 s as "1h 2m".
     /// </summary>
-    public string GetReadableTimeSpan(DateTime starDate, DateTime endDate) {
-        var timeSpan = endDate - starDate;
+    public string GetReadableTimeSpan(DateTime startDate, DateTime endDate) {
+        var timeSpan = endDate - startDate;
 
         if(timeSpan.TotalDays >= 1) {
             return (int)timeSpan.TotalDays + D + " " + timeSpan.Hours + H;

@@ -44,7 +44,7 @@ public class UiScreen : MonoBehaviour, IUiElementDelegate
     /// <summary>
     /// Back navigation needs an active back button and an enabled linked entity.
     /// </summary>
-    public bool CanUndo => ((Component)BackButton).gameObject.activeSelf && LinkedEntity.isEnabled;
+    public bool CanUndo => BackButton.gameObject.activeSelf && LinkedEntity.isEnabled;
 
     public Sequence ShowTween => _showTween;
     public Sequence HideTween => _hideTween;
@@ -55,9 +55,9 @@ public class UiScreen : MonoBehaviour, IUiElementDelegate
     void Awake()
     {
         // Screens start one full width to the right, off-screen, with anchors x 1..2.
-        var mapMenuTransform = GetComponent<RectTransform>();
-        mapMenuTransform.anchorMin = new Vector2(1, 0);
-        mapMenuTransform.anchorMax = new Vector2(2, 1);
+        var rectTransform = GetComponent<RectTransform>();
+        rectTransform.anchorMin = new Vector2(1, 0);
+        rectTransform.anchorMax = new Vector2(2, 1);
     }
 
     public void Show(Action<UiScreen> onComplete)
