@@ -1,13 +1,13 @@
 public sealed partial class AppContext : Entitas.Context<AppEntity> {
 
     /// <summary>
-    /// Passes 64 as the total component count, 0 as the first entity creation index, names and
-    /// types for debugging, SafeAERC for retain tracking and a factory for new entities. The count
-    /// must stay at least the number of entries in AppComponentsLookup.
+    /// Passes AppComponentsLookup.TotalComponents as the component count, 0 as the first entity
+    /// creation index, names and types for debugging, SafeAERC for retain tracking and a factory
+    /// for new entities. The count must stay at least the number of entries in AppComponentsLookup.
     /// </summary>
     public AppContext()
         : base(
-            64,
+            AppComponentsLookup.TotalComponents,
             0,
             new Entitas.ContextInfo("App", AppComponentsLookup.componentNames, AppComponentsLookup.componentTypes),
             entity => new Entitas.SafeAERC(entity),

@@ -7,10 +7,8 @@ public static class AppRating
     /// </summary>
     public static void Rate()
     {
-        var tracker = TrackingService.Instance;
-        tracker.TrackRate();
-        var context = Contexts.sharedInstance;
+        TrackingService.Instance.TrackRate();
         Application.OpenURL("market://details?id=" + Application.identifier);
-        context.app.isAppRated = true; 
+        Contexts.sharedInstance.app.isAppRated = true; 
     }
 }

@@ -13,8 +13,7 @@ public class AppSceneRoot : SceneRootBehaviour, IAnyAppInitializedListener
         base.Awake();
 
         _contexts = Contexts.sharedInstance;
-        var app = _contexts.app.CreateEntity();
-        app.AddAnyAppInitializedListener(this);
+        _contexts.app.CreateEntity().AddAnyAppInitializedListener(this);
     }
 
     void Start()

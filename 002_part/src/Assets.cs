@@ -51,11 +51,11 @@ public static class Assets
     /// </summary>
     public static T Instantiate<T>(string name) where T : UnityEngine.Object
     {
-        return (T) GameObject.Instantiate(Load<T>(name));
+        return GameObject.Instantiate(Load<T>(name));
     }
     
     public static T Instantiate<T>(string name, Transform parent) where T : UnityEngine.Object
     {
-        return (T) GameObject.Instantiate(Load<T>(name), parent);
+        return GameObject.Instantiate(Load<T>(name), parent);
     }
 }

@@ -170,8 +170,7 @@ public class AsyncLoadingView : UnityView, IUiElementDelegate, IAnyAsyncLoadingR
 		Inner.gameObject.SetActive(true);
 		Outer.gameObject.SetActive(true);
 
-		Color backgroundColor = UiElement.Theme.AsyncLoadingBackground.Color;
-		Background.Color = backgroundColor;
+		Background.Color = UiElement.Theme.AsyncLoadingBackground.Color;
 		BlurBackground.Image.Image.material.DOFloat(UiElement.Theme.PopupAnimationBlur, "_Size", 0f).Complete();
 	}
 

@@ -8,15 +8,15 @@ public struct BeatDecimalValues
     /// </summary>
     public static readonly float[] Values = {
         0f, // None
-        240f / 60f, // Whole
-        240f / 60f / DottedBeatModifier, // DottedHalfBeat
-        240f / 120f, // HalfBeat
-        240f / 120f / DottedBeatModifier, // DottedQuarterBeat
+        240f / 60f, // SixteenthBeat
+        240f / 60f / DottedBeatModifier, // SixteenthDottedBeat
+        240f / 120f, // EighthBeat
+        240f / 120f / DottedBeatModifier, // EighthDottedBeat
         240f / 240f, // QuarterBeat
-        240f / 240f / DottedBeatModifier, // DottedEighthBeat
-        240f / 480f, // EighthBeat
-        240f / 480f / DottedBeatModifier, // DottedSixteenthBeat
-        240f / 960f, // SixteenthBeat
-        240f / 960f / DottedBeatModifier // DottedThirtySecondBeat
+        240f / 240f / DottedBeatModifier, // QuarterDottedBeat
+        240f / 480f, // HalfBeat
+        240f / 480f / DottedBeatModifier, // HalfDottedBeat
+        240f / 960f, // WholeBeat
+        240f / 960f / DottedBeatModifier // WholeDottedBeat
     };
 }

@@ -10,5 +10,3 @@ public class Feature : Entitas.Systems {
 
     public Feature() : base() { }
 }
-
-#pragma warning restore

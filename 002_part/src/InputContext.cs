@@ -4,7 +4,7 @@ public sealed class InputContext : Context<InputEntity> {
 
     public InputContext()
         : base(
-            3,
+            InputComponentsLookup.TotalComponents,
             0,
             new ContextInfo(
                 "Input",

@@ -48,8 +48,7 @@ public class LevelFailPopupView : ModalUiPopup, IUiPopupDelegate
                     return;
                 }
 
-                var g = _contexts.game.CreateEntity();
-                g.isContinue = true;
+                _contexts.game.CreateEntity().isContinue = true;
                 // Destroying the linked entity closes this popup after the continue entity exists.
                 _linkedEntity.isDestroyed = true;
             },
@@ -64,8 +63,7 @@ public class LevelFailPopupView : ModalUiPopup, IUiPopupDelegate
         TrackingService.Instance.TrackRetryLevel(_contexts.game.currentLevel.Value);
         AdService.Instance.ShowInterstitial("RestartLevel", () =>
         {
-            var e = _contexts.input.CreateEntity();
-            e.AddStartLevel(_contexts.game.currentLevel.Value);
+            _contexts.input.CreateEntity().AddStartLevel(_contexts.game.currentLevel.Value);
             _linkedEntity.isDestroyed = true;
         });
     }

@@ -8,7 +8,6 @@ using Entitas;
 public sealed class LevelFailedSystem : ReactiveSystem<GameEntity>
 {
     private readonly Contexts _contexts;
-    private readonly IGroup<GameEntity> _tiles;
 
     public LevelFailedSystem(Contexts contexts) : base(contexts.game)
     {

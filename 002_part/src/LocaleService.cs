@@ -34,13 +34,11 @@ public class LocaleService
 
     public bool NeedsGdprConsent(string countryCode)
     {
-        var needsGdprConsent = System.Array.IndexOf(GdprCountryCodes, countryCode) != -1;
-        return needsGdprConsent;
+        return System.Array.IndexOf(GdprCountryCodes, countryCode) != -1;
     }
 
     string _unityCountryCode()
     {
-        var country = LocaleClass.CallStatic<string>("GetCountry");
-        return country;
+        return LocaleClass.CallStatic<string>("GetCountry");
     }
 }

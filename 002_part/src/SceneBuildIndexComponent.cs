@@ -5,5 +5,5 @@ using Entitas;
 /// </summary>
 [App]
 public sealed class SceneBuildIndexComponent : IComponent {
-    public new int Value;
+    public int Value;
 }
