@@ -401,9 +401,7 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
     private List<PieceGroup> GetNeighbourGroups(Piece piece, int iterations, HashSet<Piece> visitedPieces)
     {
         var firstGroup = new PieceGroup(0);
-        {
-            firstGroup.Pieces.Add(piece);
-        }
+        firstGroup.Pieces.Add(piece);
         // Returns iterations + 1 rings: ring 0 is the seed and each next ring adds neighbours not
         // yet visited, so later rings can be empty.
         var result = new List<PieceGroup>(iterations) { firstGroup };
@@ -438,9 +436,7 @@ public class GeometryView : UnityView, IGeometryListener, IRotationListener, IAn
     {
         var visitedPieces = new HashSet<Piece>();
         var firstGroup = new PieceGroup(0);
-        {
-            firstGroup.Pieces.Add(piece);
-        }
+        firstGroup.Pieces.Add(piece);
         var result = new List<PieceGroup> { firstGroup };
         // The seed is never added to visitedPieces, but it is its own neighbour, so it shows up
         // again in ring 1.
